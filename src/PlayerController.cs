@@ -1,0 +1,4 @@
+// The climber; the climbing code sets IsFalling.
+public class PlayerController {
+	public bool IsFalling;
+}
