@@ -4,7 +4,7 @@ using UnityEngine;
 // them, wires its fields as the inspector would, and plays frames as the engine does.
 public static class Scene {
 
-	public static readonly string[] characterNames = { "FangNu", "YiZu", "NinJa", "XingXing" };
+	private static readonly string[] characterNames = { "FangNu", "YiZu", "NinJa", "XingXing" };
 
 	public static UIControler Build() {
 		UIControler controler = new GameObject("UIControler").AddComponent<UIControler>();
@@ -29,10 +29,8 @@ public static class Scene {
 		UpgradableItem(mover, "MaoZiItem", new int[] { 25, 26 });
 		UpgradableItem(mover, "HuoJianBeiBaoItem", new int[] { 31, 32 });
 		Widget<SpriteText>(Child(mover, "TouKuiDingZhiItem"), "UpgradeText");
-		Widget<UIButton>(Child(mover, "JieZuXianDengItem"), "NumBtn");
-		PriceButton(mover.transform.Find("JieZuXianDengItem").gameObject);
-		Widget<UIButton>(Child(mover, "PingBuQingYunItem"), "NumBtn");
-		PriceButton(mover.transform.Find("PingBuQingYunItem").gameObject);
+		CountedItem(mover, "JieZuXianDengItem");
+		CountedItem(mover, "PingBuQingYunItem");
 		for (int i = 0; i < characterNames.Length; ++i) {
 			GameObject jueSeItem = Child(mover, "JueSe" + characterNames[i] + "Item");
 			Widget<SpriteText>(jueSeItem, "UpgradeText");
@@ -85,6 +83,12 @@ public static class Scene {
 	private static void PriceButton(GameObject item) {
 		UIButton coinsNum = Widget<UIButton>(item, "CoinsNum");
 		Widget<UIButton>(coinsNum.gameObject, "CoinIcon");
+	}
+
+	private static void CountedItem(GameObject mover, string name) {
+		GameObject item = Child(mover, name);
+		Widget<UIButton>(item, "NumBtn");
+		PriceButton(item);
 	}
 
 	private static void UpgradableItem(GameObject mover, string name, int[] textIds) {
