@@ -12,14 +12,12 @@ public static class Program {
 			Transform item = mover.GetChild(i);
 			string shown = item.gameObject.name + ":";
 			for (int j = 0; j < item.childCount; ++j) {
-				Component widget = item.GetChild(j).GetComponent("UIButton");
-				if (widget == null) {
-					widget = item.GetChild(j).GetComponent("SpriteText");
-				}
-				if (widget is UIButton) {
-					shown += " [" + ((UIButton)widget).Text + "]";
-				} else if (widget is SpriteText) {
-					shown += " [" + ((SpriteText)widget).Text + "]";
+				UIButton button = item.GetChild(j).GetComponent<UIButton>();
+				SpriteText label = item.GetChild(j).GetComponent<SpriteText>();
+				if (button != null) {
+					shown += " [" + button.Text + "]";
+				} else if (label != null) {
+					shown += " [" + label.Text + "]";
 				}
 			}
 			System.Console.WriteLine(shown);
