@@ -36,35 +36,35 @@ public partial class UIControler : MonoBehaviour {
         playerAvartar.SetUVs(UVRect);
 		playerAvartar.controlIsEnabled = false;
 
-        Texture2D uvMat = null;
+        Texture2D avartarTexture = null;
 		
 		if (Game.gameDataManager.currentCharacter.name == "FangNu") {
 			// FangNu and both NinJa and XingXing take the x1/y1 size; YiZu takes x2/y2.
 			playerAvartar.SetSize (x1*SpecialScaleForAvartar, y1);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (playerAvartar.transform.localPosition.x,-17.0f,playerAvartar.transform.localPosition.z);
-			uvMat = Resources.Load("GUITextures/man") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/man") as Texture2D;
 		} else if (Game.gameDataManager.currentCharacter.name == "YiZu") {
 			playerAvartar.SetSize (x2*SpecialScaleForAvartar, y2);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (playerAvartar.transform.localPosition.x,-23.5f,playerAvartar.transform.localPosition.z);
-			uvMat = Resources.Load("GUITextures/girl") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/girl") as Texture2D;
 		} else if (Game.gameDataManager.currentCharacter.name == "NinJa") {
 			playerAvartar.SetSize (x1*SpecialScaleForAvartar, y1);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (playerAvartar.transform.localPosition.x-10.0f,-73.5f,playerAvartar.transform.localPosition.z);
-			uvMat = Resources.Load("GUITextures/char_big2") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/char_big2") as Texture2D;
 		} else if (Game.gameDataManager.currentCharacter.name == "XingXing") {
 			playerAvartar.SetSize (x1*SpecialScaleForAvartar, y1);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (playerAvartar.transform.localPosition.x-10.0f,-73.5f,playerAvartar.transform.localPosition.z);
-			uvMat = Resources.Load("GUITextures/char_big3") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/char_big3") as Texture2D;
 		}
 
 
-        // If the current character matches none of the names, uvMat stays null and the material
-        // loses its texture.
-        playerAvartar.renderer.material.mainTexture = uvMat;
+        // If the current character matches none of the names, avartarTexture stays null and the
+        // material loses its texture.
+        playerAvartar.renderer.material.mainTexture = avartarTexture;
 	}
 	
 	/// <summary>
@@ -76,31 +76,31 @@ public partial class UIControler : MonoBehaviour {
 		playerAvartar.SetUVs(UVRect);
 		playerAvartar.controlIsEnabled = false;
 		
-		Texture2D uvMat = null;
+		Texture2D avartarTexture = null;
 		
 		if (Game.gameDataManager.currentCharacter.name == "FangNu") {
 			playerAvartar.SetSize (x1*SpecialScaleForAvartar, y1);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (-163.0f,70.0f,-30.0f);
-			uvMat = Resources.Load("GUITextures/man") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/man") as Texture2D;
 		} else if (Game.gameDataManager.currentCharacter.name == "YiZu") {
 			playerAvartar.SetSize (x2*SpecialScaleForAvartar, y2);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (-163.0f,63.0f,-30.0f);
-			uvMat = Resources.Load("GUITextures/girl") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/girl") as Texture2D;
 		} else if (Game.gameDataManager.currentCharacter.name == "NinJa") {
 			playerAvartar.SetSize (x1*SpecialScaleForAvartar, y1);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (-193.0f,13.0f,-30.0f);
-			uvMat = Resources.Load("GUITextures/char_big2") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/char_big2") as Texture2D;
 		} else if (Game.gameDataManager.currentCharacter.name == "XingXing") {
 			playerAvartar.SetSize (x2*SpecialScaleForAvartar, y2);
 			playerAvartar.transform.localPosition = 
 				new Vector3 (-163.0f,3.0f,-30.0f);
-			uvMat = Resources.Load("GUITextures/char_big3") as Texture2D;
+			avartarTexture = Resources.Load("GUITextures/char_big3") as Texture2D;
 		}
 		
-		playerAvartar.renderer.material.mainTexture = uvMat;
+		playerAvartar.renderer.material.mainTexture = avartarTexture;
 	}
 
 	
@@ -250,8 +250,8 @@ public partial class UIControler : MonoBehaviour {
 			// Owning any hat level also changes the upgrade text of the TouKuiDingZhi item, not
 			// only the hat item.
 			Transform touKuiDingZhiItem = gameClubPage.transform.FindChild("GameClubScrollList/Mover/TouKuiDingZhiItem");
-			SpriteText upgradeText = (SpriteText) ((touKuiDingZhiItem.transform.FindChild("UpgradeText")).GetComponent("SpriteText"));
-			upgradeText.Text = ConstantData.languageList[21].text[(int)Game.systemLanguage];
+			SpriteText touKuiDingZhiUpgradeText = (SpriteText) ((touKuiDingZhiItem.transform.FindChild("UpgradeText")).GetComponent("SpriteText"));
+			touKuiDingZhiUpgradeText.Text = ConstantData.languageList[21].text[(int)Game.systemLanguage];
 		}
 		
 		if (Game.gameDataManager.gameData.daoJuItemLevel.maoZiLevel >= 1) {
@@ -275,19 +275,19 @@ public partial class UIControler : MonoBehaviour {
 			coinsNumButton.gameObject.layer = 10;
 			coinsNumButton.transform.GetChild(0).gameObject.layer = 10;
 		}
-        SpriteText upgradeText1 = (SpriteText)(maoZiItem.FindChild("UpgradeText")).GetComponent("SpriteText");
+        SpriteText upgradeText = (SpriteText)(maoZiItem.FindChild("UpgradeText")).GetComponent("SpriteText");
         SpriteText style1Text = (SpriteText)(maoZiItem.FindChild("Text")).GetComponent("SpriteText");
 
         Language_StyleAttach attachTool = style1Text.GetComponent<Language_StyleAttach>();
 
 		if (Game.gameDataManager.gameData.daoJuItemLevel.maoZiLevel == 0) {
-			upgradeText1.Text = ConstantData.languageList[19].text[(int)Game.systemLanguage];
+			upgradeText.Text = ConstantData.languageList[19].text[(int)Game.systemLanguage];
 			style1Text.Text = ConstantData.languageList[100].text[(int)Game.systemLanguage] + " " + ConstantData.languageList[24].text[(int)Game.systemLanguage];
 		} else if (Game.gameDataManager.gameData.daoJuItemLevel.maoZiLevel == 5) {
-			upgradeText1.Text = ConstantData.languageList[78].text[(int)Game.systemLanguage];
+			upgradeText.Text = ConstantData.languageList[78].text[(int)Game.systemLanguage];
 			style1Text.Text = ConstantData.languageList[24].text[(int)Game.systemLanguage] + " " + ConstantData.languageList[101].text[(int)Game.systemLanguage];
 		} else {
-			upgradeText1.Text = ConstantData.languageList[20].text[(int)Game.systemLanguage];
+			upgradeText.Text = ConstantData.languageList[20].text[(int)Game.systemLanguage];
 			style1Text.Text = ConstantData.languageList[attachTool.text_IDs[0]].text[(int)Game.systemLanguage] + " " + ConstantData.hatLastTime[Game.gameDataManager.gameData.daoJuItemLevel.maoZiLevel] + " " + ConstantData.languageList[attachTool.text_IDs[1]].text[(int)Game.systemLanguage];
 		}
 
