@@ -140,7 +140,7 @@ public partial class UIControler : MonoBehaviour {
 	private void UpdateDaJinBiItemView()
 	{
 		
-		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList").transform;
+		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList");
 		
 		Transform daJinBiItem = gameClubScrollList.FindChild("Mover/DaJinBiItem");
 		
@@ -196,7 +196,7 @@ public partial class UIControler : MonoBehaviour {
 	private void UpdateCiTieItemView()
 	{
 
-		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList").transform;
+		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList");
 		
 		Transform ciTieItem = gameClubScrollList.FindChild("Mover/CiTieItem");
 		
@@ -242,7 +242,7 @@ public partial class UIControler : MonoBehaviour {
 	private void UpdateMaoZiItemView()
 	{
 		
-		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList").transform;
+		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList");
 		
 		Transform maoZiItem = gameClubScrollList.FindChild("Mover/MaoZiItem");
 		
@@ -250,7 +250,7 @@ public partial class UIControler : MonoBehaviour {
 			// Owning any hat level also changes the upgrade text of the TouKuiDingZhi item, not
 			// only the hat item.
 			Transform touKuiDingZhiItem = gameClubPage.transform.FindChild("GameClubScrollList/Mover/TouKuiDingZhiItem");
-			SpriteText touKuiDingZhiUpgradeText = (SpriteText) ((touKuiDingZhiItem.transform.FindChild("UpgradeText")).GetComponent("SpriteText"));
+			SpriteText touKuiDingZhiUpgradeText = (SpriteText) ((touKuiDingZhiItem.FindChild("UpgradeText")).GetComponent("SpriteText"));
 			touKuiDingZhiUpgradeText.Text = ConstantData.languageList[21].text[(int)Game.systemLanguage];
 		}
 		
@@ -297,7 +297,7 @@ public partial class UIControler : MonoBehaviour {
 	{
 		
 
-		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList").transform;
+		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList");
 		
 		Transform huoJianBeiBaoItem = gameClubScrollList.FindChild("Mover/HuoJianBeiBaoItem");
 		
@@ -343,7 +343,7 @@ public partial class UIControler : MonoBehaviour {
 	private void UpdateJieZuXianDengView()
 	{
 		
-		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList").transform;
+		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList");
 		
 		Transform jieZuXianDengItem = gameClubScrollList.FindChild("Mover/JieZuXianDengItem");
 
@@ -358,7 +358,7 @@ public partial class UIControler : MonoBehaviour {
 	private void UpdatePingBuQingYunView()
 	{
 		
-		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList").transform;
+		Transform gameClubScrollList = gameClubPage.transform.FindChild("GameClubScrollList");
 		
 		Transform pingBuQingYunItem = gameClubScrollList.FindChild("Mover/PingBuQingYunItem");
 
@@ -552,28 +552,24 @@ public partial class UIControler : MonoBehaviour {
 					if( jieZuXianDengFlag && !pingBuQingYunFlag)
 					{
 						jieZuXianDengBtn.gameObject.SetActiveRecursively(true);
-						FlashController f = jieZuXianDengBtn.GetComponent<FlashController>();
-						f.ResetFlash();
+						jieZuXianDengBtn.GetComponent<FlashController>().ResetFlash();
 						
 						pingBuQingYunBtn.gameObject.SetActiveRecursively(false);
 					}
 					else if( !jieZuXianDengFlag && pingBuQingYunFlag)
 					{
 						pingBuQingYunBtn.gameObject.SetActiveRecursively(true);
-						FlashController f = pingBuQingYunBtn.GetComponent<FlashController>();
-						f.ResetFlash();
+						pingBuQingYunBtn.GetComponent<FlashController>().ResetFlash();
 						
 						jieZuXianDengBtn.gameObject.SetActiveRecursively(false);
 					}
 					else if ( jieZuXianDengFlag && pingBuQingYunFlag )
 					{
 						jieZuXianDengBtn.gameObject.SetActiveRecursively(true);
-						FlashController f = jieZuXianDengBtn.GetComponent<FlashController>();
-						f.ResetFlash();
+						jieZuXianDengBtn.GetComponent<FlashController>().ResetFlash();
 						
 						pingBuQingYunBtn.gameObject.SetActiveRecursively(true);
-						f = pingBuQingYunBtn.GetComponent<FlashController>();
-						f.ResetFlash();
+						pingBuQingYunBtn.GetComponent<FlashController>().ResetFlash();
 					}
 					
 				}
@@ -603,7 +599,7 @@ public partial class UIControler : MonoBehaviour {
 			// The text shows the value from before this frame's step. The check below writes the
 			// exact total once the counter passes it, so the final figure is never the truncated
 			// running value.
-			scoreTxt.Text = (InsertComma((int)scoreN)).ToString();
+			scoreTxt.Text = InsertComma((int)scoreN);
 
 			scoreN += scoreStep * Time.deltaTime;
 			// Totals under 200 points, 60 floors or 50 coins jump straight to the end rather than
